@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Start runs once, at spawn time.
+/// </summary>
+public class dusmanmove : MonoBehaviour {
+
+    public GameObject fireball;
+    public GameObject ship;
+    Vector3 ff = new Vector3(13, 4, 10);
+    Vector3 sf;
+    // Use this for initialization
+    void Start () {
+        // Exact float equality with Time.time is almost never true, so this branch rarely fires.
+        if (Time.time == 3)
+        {
+            Instantiate(fireball, ff, Quaternion.identity);
+        }
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+       
+
+
+    }
+
+
+
+}
