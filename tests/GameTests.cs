@@ -54,6 +54,7 @@ public class GameTests
     static void Level()
     {
         Game.Start();
+        UnityEngine.Random.InitState(1);
         Assert.True(Game.Command("OyunaGit"));
     }
 
@@ -80,30 +81,37 @@ public class GameTests
 
         Assert.Equal(Every(1.02, 0.5, 10).Concat(Every(6.52, 0.5, 15)), Times(log, "fireball(Clone)"));
         Assert.Equal(Every(14.02, 2, 2), Times(log, "ship(Clone)"));
-        Assert.All(log.Where(s => s.name == "fireball(Clone)" || s.name == "ship(Clone)"), s =>
+        List<Seen> spawned = log.Where(s => s.name == "fireball(Clone)" || s.name == "ship(Clone)").ToList();
+        Assert.All(spawned, s =>
         {
             Assert.Equal(12f, s.from.x);
             Assert.InRange(s.from.y, -4f, 4f);
             Assert.Equal(10f, s.from.z);
         });
+        Assert.True(spawned.Min(s => s.from.y) < -3 && spawned.Max(s => s.from.y) > 3);
     }
 
-    [Fact]
-    public void Score_gates_end_the_ship_waves_and_bring_three_boss_volleys()
+    [Theory]
+    [InlineData(1, "3 3 1")]
+    [InlineData(5, "4 2 1")]
+    public void Score_gates_end_the_ship_waves_and_bring_three_boss_volleys(int seed, string volleys)
     {
         Level();
+        UnityEngine.Random.InitState(seed); // two runs that between them show all four volley patterns
         UnityEngine.Object.Destroy(Find("Player"));
         Watch(15);
         Kontrol.ScoreArttir(400);
         Watch(2);
         Kontrol.ScoreArttir(100);
         Watch(2);
-        Kontrol.ScoreArttir(1500);
+        Kontrol.ScoreArttir(1400);
+        Watch(2);
+        Kontrol.ScoreArttir(100);
         List<Seen> log = Watch(18);
 
         // ships alone while under 500, then a ship and a fireball together while under 2000
-        Assert.Equal(Every(14.02, 2, 3), Times(log, "ship(Clone)").Where(t => t < 20));
-        Assert.Equal(new[] { 18.02 }, Times(log, "fireball(Clone)").Where(t => t > 14 && t < 20));
+        Assert.Equal(Every(14.02, 2, 4), Times(log, "ship(Clone)").Where(t => t < 23));
+        Assert.Equal(Every(18.02, 2, 2), Times(log, "fireball(Clone)").Where(t => t > 14 && t < 23));
 
         // 3 s later three volleys: warnings in five lanes for 1 s, then lasers there for 2 s
         var patterns = new (float[] lanes, double wait)[]
@@ -111,11 +119,13 @@ public class GameTests
             (new[] { 4f, 2, -3, -5, -7 }, 1.4), (new[] { 1f, -1, -3, -5, -7 }, 1.4),
             (new[] { 5f, 1, -1, -3, -5 }, 1.4), (new[] { 5f, 3, 1, -3, -5 }, 2),
         };
-        double volley = 23.02;
+        double volley = 25.02;
+        var chosen = new List<int>();
         for (int i = 0; i < 3; i++)
         {
             List<Seen> warnings = log.Where(s => s.name == "attention(Clone)" && s.came == volley).ToList();
             var (lanes, wait) = patterns.Single(p => p.lanes.SequenceEqual(warnings.Select(s => s.from.y)));
+            chosen.Add(Array.FindIndex(patterns, p => p.lanes == lanes) + 1);
             double fire = Math.Round(volley + wait, 2);
             List<Seen> lasers = log.Where(s => s.name == "laser(Clone)" && s.came == fire).ToList();
             Assert.Equal(lanes, lasers.Select(s => s.from.y));
@@ -125,10 +135,11 @@ public class GameTests
             volley = fire;
         }
         Assert.Equal(15, log.Count(s => s.name == "laser(Clone)"));
+        Assert.Equal(volleys, string.Join(" ", chosen));
 
         // then a ship and a fireball every 2 s, 3 s after the last lasers
-        Assert.Equal(Every(volley + 3, 2, 2), Times(log, "ship(Clone)").Where(t => t > 20).Take(2));
-        Assert.Equal(Every(volley + 3, 2, 2), Times(log, "fireball(Clone)").Where(t => t > 20).Take(2));
+        Assert.Equal(Every(volley + 3, 2, 2), Times(log, "ship(Clone)").Where(t => t > 23).Take(2));
+        Assert.Equal(Every(volley + 3, 2, 2), Times(log, "fireball(Clone)").Where(t => t > 23).Take(2));
     }
 
     [Fact]
@@ -171,7 +182,7 @@ public class GameTests
         GameObject player = Find("Player");
         GameObject original = prefab == "ship" ? Kontrol.ship : prefab == "laser" ? Kontrol.bosskil : player.GetComponent<PlayerKontrol>().ciu;
         UnityEngine.Object.Instantiate(original, player.transform.position, Quaternion.identity);
-        Assert.True(Game.Command("0.1"));
+        Assert.True(Game.Command("0.02"));
 
         Assert.Equal(ends, Find("Player") == null);
         Assert.Equal(ends, Find("Score").GetComponent<Animator>().enabled);
@@ -216,13 +227,13 @@ public class GameTests
         Level();
         GameObject ship = UnityEngine.Object.Instantiate(Kontrol.ship, new Vector3(5, 1, 10), Quaternion.identity);
         GameObject fireball = UnityEngine.Object.Instantiate(Kontrol.fireball, new Vector3(5, -3, 10), Quaternion.identity);
-        List<Seen> log = Watch(0.1);
+        Watch(0.1);
         GameObject enemyShot = Find("enemy shot(Clone)");
         GameObject[] movers = { ship, fireball, enemyShot, Find("Raven"), Find("Drifter") };
         List<Vector3> before = movers.Select(g => g.transform.position).ToList();
         Watch(1);
         List<Vector3> after = movers.Select(g => g.transform.position).ToList();
-        log = Watch(2);
+        List<Seen> log = Watch(2);
 
         Assert.Equal(-3f, after[0].x - before[0].x, 3);
         Assert.Equal(-7f, after[1].x - before[1].x, 3);
