@@ -92,6 +92,10 @@ public class OyunKontrol : MonoBehaviour
 
            
             yield return new WaitForSeconds(0.5f);
+            if (Oyunbittikontrol == true)
+            {
+                break;
+            }
             
             for (int i = 0; i < 15; i++)
             {
@@ -147,6 +151,10 @@ public class OyunKontrol : MonoBehaviour
             }
             
             yield return new WaitForSeconds(3);
+            if (Oyunbittikontrol == true)
+            {
+                break;
+            }
             
             // Three volleys, each choosing one of four five-lane patterns.
             for (int i = 0; i< 3; i++)
@@ -170,6 +178,10 @@ public class OyunKontrol : MonoBehaviour
                     // The 0.4-second gap after the warnings gives the player time to leave the
                     // flagged lanes.
                     yield return new WaitForSeconds(1.4f);
+                    if (Oyunbittikontrol == true)
+                    {
+                        break;
+                    }
                    GameObject killobje=Instantiate(bosskil, s4, bosskil.transform.rotation);
                     // Each laser stays for two seconds.
                     Destroy(killobje, 2);
@@ -197,6 +209,10 @@ public class OyunKontrol : MonoBehaviour
                     GameObject uyariobje5 = Instantiate(attention, s77, attention.transform.rotation);
                     Destroy(uyariobje5, 1);
                     yield return new WaitForSeconds(1.4f);
+                    if (Oyunbittikontrol == true)
+                    {
+                        break;
+                    }
                     GameObject killobje = Instantiate(bosskil, s1, bosskil.transform.rotation);
                     Destroy(killobje, 2);
                     GameObject killobje1 = Instantiate(bosskil, s11, bosskil.transform.rotation);
@@ -221,6 +237,10 @@ public class OyunKontrol : MonoBehaviour
                     GameObject uyariobje5 = Instantiate(attention, s55, attention.transform.rotation);
                     Destroy(uyariobje5, 1);
                     yield return new WaitForSeconds(1.4f);
+                    if (Oyunbittikontrol == true)
+                    {
+                        break;
+                    }
                     GameObject killobje = Instantiate(bosskil, s5, bosskil.transform.rotation);
                     Destroy(killobje, 2);
                     GameObject killobje1 = Instantiate(bosskil, s1, bosskil.transform.rotation);
@@ -247,6 +267,10 @@ public class OyunKontrol : MonoBehaviour
                     // This pattern waits 2 seconds, so its lasers appear one second after the
                     // warnings vanish.
                     yield return new WaitForSeconds(2f);
+                    if (Oyunbittikontrol == true)
+                    {
+                        break;
+                    }
                     GameObject killobje = Instantiate(bosskil, s5, bosskil.transform.rotation);
                     Destroy(killobje, 2);
                     GameObject killobje1 = Instantiate(bosskil, s3, bosskil.transform.rotation);
@@ -271,6 +295,10 @@ public class OyunKontrol : MonoBehaviour
 
            
             yield return new WaitForSeconds(3);
+            if (Oyunbittikontrol == true)
+            {
+                break;
+            }
             
             // Never exits while the game runs; the loop only ends through game over.
             do

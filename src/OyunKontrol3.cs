@@ -66,6 +66,7 @@ public class OyunKontrol3 : MonoBehaviour
 
             if (Oyunbittikontrol) break;
             yield return new WaitForSeconds(0.5f);
+            if (Oyunbittikontrol) break;
 
             //İKİNCİ SALDIRI////////////////////////////////////////
             for (int i = 0; i < 15; i++)
@@ -109,6 +110,7 @@ public class OyunKontrol3 : MonoBehaviour
 
             //BOSS SALDRISI////////////////////////////////////////
             yield return new WaitForSeconds(3);
+            if (Oyunbittikontrol) break;
             // Three volleys, each picking one pattern at random.
             for (int i = 0; i < 3; i++)
             {
@@ -135,6 +137,7 @@ public class OyunKontrol3 : MonoBehaviour
                         // Warnings live 1 s and the shots follow at 1.4 s, leaving 0.4 s with no
                         // marker. The shots then last 2 s.
                         yield return new WaitForSeconds(1.4f);
+                        if (Oyunbittikontrol) break;
 
                         GameObject Uyaria11 = Instantiate(bosskil, atesnokta1, bosskil.transform.rotation);
                         Destroy(Uyaria11, 2);
@@ -169,6 +172,7 @@ public class OyunKontrol3 : MonoBehaviour
                         Destroy(Uyari25, 1);
 
                         yield return new WaitForSeconds(1.4f);
+                        if (Oyunbittikontrol) break;
 
                         GameObject Uyaria21 = Instantiate(bosskil, atesnokta6, bosskil.transform.rotation);
                         Destroy(Uyaria21, 2);
@@ -203,6 +207,7 @@ public class OyunKontrol3 : MonoBehaviour
                         Destroy(Uyari35, 1);
 
                         yield return new WaitForSeconds(1.4f);
+                        if (Oyunbittikontrol) break;
 
                         GameObject Uyaria31 = Instantiate(bosskil, atesnokta9, bosskil.transform.rotation);
                         Destroy(Uyaria31, 2);
@@ -239,6 +244,7 @@ public class OyunKontrol3 : MonoBehaviour
                         // This pattern waits 2 s, so its warnings vanish a full second before the
                         // shots appear.
                         yield return new WaitForSeconds(2f);
+                        if (Oyunbittikontrol) break;
 
                         GameObject Uyaria41 = Instantiate(bosskil, atesnokta9, bosskil.transform.rotation);
                         Destroy(Uyaria41, 2);
@@ -256,12 +262,12 @@ public class OyunKontrol3 : MonoBehaviour
                         Destroy(Uyaria45, 2);
                         break;
                 }
-                // Leaves only the volley loop. The final wave still spawns one ship and one
-                // fireball, because its check comes after the spawn.
+                // Leaves only the volley loop; the check after the next wait leaves the outer loop.
                 if (Oyunbittikontrol) break;
             }
 
             yield return new WaitForSeconds(3);
+            if (Oyunbittikontrol) break;
             // Final wave: a ship and a fireball every 2 s. It exits only when the game ends, so
             // the outer loop never begins a second pass.
             do

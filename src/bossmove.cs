@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scales the position every frame instead of adding to it.
+/// Moves the object left by hiz every frame.
 /// </summary>
 public class bossmove : MonoBehaviour {
 	public float hiz = 0.0000003f;
@@ -13,7 +13,6 @@ public class bossmove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Multiplying by a factor below one pulls the object toward the world origin each frame.
-		transform.position = transform.position * hiz;
+		transform.position = transform.position + Vector3.left * hiz;
 	}
 }

@@ -11,8 +11,8 @@ public class dusmanmove : MonoBehaviour {
     Vector3 sf;
     // Use this for initialization
     void Start () {
-        // Exact float equality with Time.time is almost never true, so this branch rarely fires.
-        if (Time.time == 3)
+        // Only an object that spawns 3 s or more into the game sends a fireball.
+        if (Time.time >= 3)
         {
             Instantiate(fireball, ff, Quaternion.identity);
         }

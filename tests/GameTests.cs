@@ -240,7 +240,10 @@ public class GameTests
         Assert.Equal(-10f, after[2].x - before[2].x, 3);
         Assert.Equal(7f, after[3].x - before[3].x, 3);
         Assert.Equal(1f, after[4].z - before[4].z, 3);
-        Assert.Equal(0f, Find("Boss").transform.position.y, 3);
+        // the boss drifts left by hiz a frame and keeps its height
+        Vector3 boss = Find("Boss").transform.position;
+        Assert.InRange(boss.x, -0.0001f, -0.00001f);
+        Assert.Equal(6f, boss.y);
         // the ship fires on its first frame, then every 2.5 s, from where it is
         List<Seen> shots = log.Where(s => s.name == "enemy shot(Clone)").ToList();
         Assert.Equal(2, shots.Count);
@@ -251,15 +254,14 @@ public class GameTests
     }
 
     [Fact]
-    public void The_spawner_sends_a_fireball_only_when_the_level_starts_at_exactly_3_s()
+    public void The_spawner_sends_a_fireball_only_when_the_level_starts_3_s_or_more_into_the_game()
     {
         Level();
         Assert.Null(Find("fireball(Clone)"));
 
         Game.Start();
-        Assert.True(Game.Command("2.98"));
+        Assert.True(Game.Command("4"));
         Assert.True(Game.Command("OyunaGit"));
-        Assert.Equal(3f, Time.time);
         Assert.Equal(new Vector3(13, 4, 10), Find("fireball(Clone)").transform.position);
     }
 
