@@ -139,20 +139,20 @@ public class OyunKontrol3 : MonoBehaviour
                         yield return new WaitForSeconds(1.4f);
                         if (Oyunbittikontrol) break;
 
-                        GameObject Uyaria11 = Instantiate(bosskil, atesnokta1, bosskil.transform.rotation);
-                        Destroy(Uyaria11, 2);
+                        GameObject killobje11 = Instantiate(bosskil, atesnokta1, bosskil.transform.rotation);
+                        Destroy(killobje11, 2);
 
-                        GameObject Uyaria12 = Instantiate(bosskil, atesnokta2, bosskil.transform.rotation);
-                        Destroy(Uyaria12, 2);
+                        GameObject killobje12 = Instantiate(bosskil, atesnokta2, bosskil.transform.rotation);
+                        Destroy(killobje12, 2);
 
-                        GameObject Uyaria13 = Instantiate(bosskil, atesnokta3, bosskil.transform.rotation);
-                        Destroy(Uyaria13, 2);
+                        GameObject killobje13 = Instantiate(bosskil, atesnokta3, bosskil.transform.rotation);
+                        Destroy(killobje13, 2);
 
-                        GameObject Uyaria14 = Instantiate(bosskil, atesnokta4, bosskil.transform.rotation);
-                        Destroy(Uyaria14, 2);
+                        GameObject killobje14 = Instantiate(bosskil, atesnokta4, bosskil.transform.rotation);
+                        Destroy(killobje14, 2);
 
-                        GameObject Uyaria15 = Instantiate(bosskil, atesnokta5, bosskil.transform.rotation);
-                        Destroy(Uyaria15, 2);
+                        GameObject killobje15 = Instantiate(bosskil, atesnokta5, bosskil.transform.rotation);
+                        Destroy(killobje15, 2);
                         break;
 
                     case 2:
@@ -174,20 +174,20 @@ public class OyunKontrol3 : MonoBehaviour
                         yield return new WaitForSeconds(1.4f);
                         if (Oyunbittikontrol) break;
 
-                        GameObject Uyaria21 = Instantiate(bosskil, atesnokta6, bosskil.transform.rotation);
-                        Destroy(Uyaria21, 2);
+                        GameObject killobje21 = Instantiate(bosskil, atesnokta6, bosskil.transform.rotation);
+                        Destroy(killobje21, 2);
 
-                        GameObject Uyaria22 = Instantiate(bosskil, atesnokta7, bosskil.transform.rotation);
-                        Destroy(Uyaria22, 2);
+                        GameObject killobje22 = Instantiate(bosskil, atesnokta7, bosskil.transform.rotation);
+                        Destroy(killobje22, 2);
 
-                        GameObject Uyaria23 = Instantiate(bosskil, atesnokta3, bosskil.transform.rotation);
-                        Destroy(Uyaria23, 2);
+                        GameObject killobje23 = Instantiate(bosskil, atesnokta3, bosskil.transform.rotation);
+                        Destroy(killobje23, 2);
 
-                        GameObject Uyaria24 = Instantiate(bosskil, atesnokta4, bosskil.transform.rotation);
-                        Destroy(Uyaria24, 2);
+                        GameObject killobje24 = Instantiate(bosskil, atesnokta4, bosskil.transform.rotation);
+                        Destroy(killobje24, 2);
 
-                        GameObject Uyaria25 = Instantiate(bosskil, atesnokta5, bosskil.transform.rotation);
-                        Destroy(Uyaria25, 2);
+                        GameObject killobje25 = Instantiate(bosskil, atesnokta5, bosskil.transform.rotation);
+                        Destroy(killobje25, 2);
                         break;
 
                     case 3:
@@ -209,20 +209,20 @@ public class OyunKontrol3 : MonoBehaviour
                         yield return new WaitForSeconds(1.4f);
                         if (Oyunbittikontrol) break;
 
-                        GameObject Uyaria31 = Instantiate(bosskil, atesnokta9, bosskil.transform.rotation);
-                        Destroy(Uyaria31, 2);
+                        GameObject killobje31 = Instantiate(bosskil, atesnokta9, bosskil.transform.rotation);
+                        Destroy(killobje31, 2);
 
-                        GameObject Uyaria32 = Instantiate(bosskil, atesnokta6, bosskil.transform.rotation);
-                        Destroy(Uyaria32, 2);
+                        GameObject killobje32 = Instantiate(bosskil, atesnokta6, bosskil.transform.rotation);
+                        Destroy(killobje32, 2);
 
-                        GameObject Uyaria33 = Instantiate(bosskil, atesnokta7, bosskil.transform.rotation);
-                        Destroy(Uyaria33, 2);
+                        GameObject killobje33 = Instantiate(bosskil, atesnokta7, bosskil.transform.rotation);
+                        Destroy(killobje33, 2);
 
-                        GameObject Uyaria34 = Instantiate(bosskil, atesnokta3, bosskil.transform.rotation);
-                        Destroy(Uyaria34, 2);
+                        GameObject killobje34 = Instantiate(bosskil, atesnokta3, bosskil.transform.rotation);
+                        Destroy(killobje34, 2);
 
-                        GameObject Uyaria35 = Instantiate(bosskil, atesnokta4, bosskil.transform.rotation);
-                        Destroy(Uyaria35, 2);
+                        GameObject killobje35 = Instantiate(bosskil, atesnokta4, bosskil.transform.rotation);
+                        Destroy(killobje35, 2);
                         break;
 
                     case 4:
@@ -246,20 +246,20 @@ public class OyunKontrol3 : MonoBehaviour
                         yield return new WaitForSeconds(2f);
                         if (Oyunbittikontrol) break;
 
-                        GameObject Uyaria41 = Instantiate(bosskil, atesnokta9, bosskil.transform.rotation);
-                        Destroy(Uyaria41, 2);
+                        GameObject killobje41 = Instantiate(bosskil, atesnokta9, bosskil.transform.rotation);
+                        Destroy(killobje41, 2);
 
-                        GameObject Uyaria42 = Instantiate(bosskil, atesnokta8, bosskil.transform.rotation);
-                        Destroy(Uyaria42, 2);
+                        GameObject killobje42 = Instantiate(bosskil, atesnokta8, bosskil.transform.rotation);
+                        Destroy(killobje42, 2);
 
-                        GameObject Uyaria43 = Instantiate(bosskil, atesnokta6, bosskil.transform.rotation);
-                        Destroy(Uyaria43, 2);
+                        GameObject killobje43 = Instantiate(bosskil, atesnokta6, bosskil.transform.rotation);
+                        Destroy(killobje43, 2);
 
-                        GameObject Uyaria44 = Instantiate(bosskil, atesnokta3, bosskil.transform.rotation);
-                        Destroy(Uyaria44, 2);
+                        GameObject killobje44 = Instantiate(bosskil, atesnokta3, bosskil.transform.rotation);
+                        Destroy(killobje44, 2);
 
-                        GameObject Uyaria45 = Instantiate(bosskil, atesnokta4, bosskil.transform.rotation);
-                        Destroy(Uyaria45, 2);
+                        GameObject killobje45 = Instantiate(bosskil, atesnokta4, bosskil.transform.rotation);
+                        Destroy(killobje45, 2);
                         break;
                 }
                 // Leaves only the volley loop; the check after the next wait leaves the outer loop.
