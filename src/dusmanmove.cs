@@ -7,14 +7,14 @@ public class dusmanmove : MonoBehaviour {
 
     public GameObject fireball;
     public GameObject ship;
-    Vector3 ff = new Vector3(13, 4, 10);
+    Vector3 atesnokta = new Vector3(13, 4, 10);
     Vector3 sf;
     // Use this for initialization
     void Start () {
         // Only an object that spawns 3 s or more into the game sends a fireball.
         if (Time.time >= 3)
         {
-            Instantiate(fireball, ff, Quaternion.identity);
+            Instantiate(fireball, atesnokta, Quaternion.identity);
         }
 
     }
