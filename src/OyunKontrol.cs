@@ -21,7 +21,7 @@ public class OyunKontrol : MonoBehaviour
     private tarafsizdusman kontrol;
     private Animator animate;
     public GameObject xd;
-    private AudioSource audi1;
+    private AudioSource ses;
     public GameObject text1;
 
     /// <summary>
@@ -41,7 +41,7 @@ public class OyunKontrol : MonoBehaviour
 
         StartCoroutine(Level1());
         animate =text.GetComponent<Animator>();
-        audi1 = xd.GetComponent<AudioSource>();
+        ses = xd.GetComponent<AudioSource>();
 	}
 	
     /// <summary>
@@ -336,13 +336,13 @@ public class OyunKontrol : MonoBehaviour
     }
 
     /// <summary>
-    /// animate and audi1 are set in Start, so this must not run before then.
+    /// animate and ses are set in Start, so this must not run before then.
     /// </summary>
     public void OyunBitti()
     {
         Oyunbittikontrol = true;
         animate.enabled = true;
-        audi1.mute=true;
+        ses.mute=true;
         // Spawns the game-over text from its prefab position.
         Instantiate(text1, text1.transform.position, text1.transform.rotation); 
     }
